@@ -122,7 +122,7 @@ namespace SortLibray
 
                 // either is empty
                 if (string.IsNullOrEmpty(leftStr) || string.IsNullOrEmpty(rightStr))
-                    return -1;
+                    return leftStr.Length - rightStr.Length;
 
                 if (!CaseSensitive)
                 {

@@ -6,6 +6,7 @@ namespace SortLibray
     using System.Collections.Generic;
     using System.Reflection;
     using System.Globalization;
+    using System.Numerics;
     #endregion
 
     /// <summary>
@@ -75,7 +76,7 @@ namespace SortLibray
                     if (left != null)
                     {
                         leftInfo = left.GetType().GetProperty(PropertyName);
-                        rightInfo = left.GetType().GetProperty(PropertyName);
+                        rightInfo = (right != null ? right : left).GetType().GetProperty(PropertyName);
                     }
                     else if (right != null)
                     {
@@ -174,8 +175,8 @@ namespace SortLibray
 
                     if (char.IsDigit(space1[0]) && char.IsDigit(space2[0]))
                     {
-                        int thisNumericChunk = int.Parse(str1);
-                        int thatNumericChunk = int.Parse(str2);
+                        BigInteger thisNumericChunk = BigInteger.Parse(str1);
+                        BigInteger thatNumericChunk = BigInteger.Parse(str2);
                         result = thisNumericChunk.CompareTo(thatNumericChunk);
                     }
                     else

@@ -43,16 +43,25 @@ namespace SortLibray.Tests
         #region Tests...
 
         /// <summary>
-        ///   Digit runs compare as numbers, letter case is ignored and a prefix comes first.
+        ///   Digit runs compare as numbers, however long, letter case is ignored and a prefix comes first.
         /// </summary>
         [Fact]
         public void SortsStringsInNaturalOrderIgnoringCase()
         {
-            var list = Items("file10", "File2", "file1", "file");
+            var list = Items("file100000000000", "file10", "File2", "file1", "file");
 
             list.Sort(new CharacterComparer<Item>("Name"));
 
-            Assert.Equal(new[] { "file", "file1", "File2", "file10" }, list.Select(item => item.Name));
+            Assert.Equal(new[] { "file", "file1", "File2", "file10", "file100000000000" }, list.Select(item => item.Name));
+        }
+
+        /// <summary>
+        ///   Items of different types compare by the property that each of them declares.
+        /// </summary>
+        [Fact]
+        public void ReadsThePropertyOfEachItemsOwnType()
+        {
+            Assert.True(new CharacterComparer<object>("Name").Compare(new Item { Name = "b" }, new { Name = "a" }) > 0);
         }
 
         /// <summary>
